@@ -12,7 +12,7 @@ namespace UnityEngine
 		// Como arma cada escena el anfitrion, por su numero
 		public static Dictionary<int, Action> escenas = new Dictionary<int, Action> ();
 		public static int escena = -1;
-		internal static int pendiente = -1;
+		public static int pendiente = -1;
 		internal static List<GameObject> objetos = new List<GameObject> ();
 		internal static List<(Object, float)> porDestruir = new List<(Object, float)> ();
 		static HashSet<(Collider, Collider)> contactos = new HashSet<(Collider, Collider)> ();
