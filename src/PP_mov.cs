@@ -50,6 +50,20 @@ public class PP_mov : MonoBehaviour {
                 transform.Translate(new Vector3(-speed, 0, 0));
                 // Pushes the vehicle down along its own up axis to keep it on the ground.
                 rb.AddForce(transform.up * -8f, ForceMode.Force);
+                if (saltar == true) //salta una vez y despues de un segundo se puede saltar de nuevo
+                {
+                    if (impulso == false)
+                    {
+                        rb.AddForce(transform.up * 6f, ForceMode.Impulse);
+                        impulso = true;
+                    }
+                    timer += Time.deltaTime;
+                    if (timer >= 1f)
+                    {
+                        saltar = false;
+                        timer = 0;
+                    }
+                }
                 transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
 
 
