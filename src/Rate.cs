@@ -31,6 +31,7 @@ public class Rate : MonoBehaviour {
                     transform.localPosition = new Vector3(0f, 0f, 0f);
                     contadorRate = 1;
                     PlayerPrefs.SetInt("rate", contadorRate);
+                    estacerrado = true;
                 }
                 else
                 {

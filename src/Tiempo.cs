@@ -32,7 +32,7 @@ public class Tiempo : MonoBehaviour
 	void Start ()
 	{
 		segundosMax = PlayerPrefs.GetInt ("segundos", 0);
-		milisegundos = PlayerPrefs.GetInt ("milisegundos", 0);
+		milisegundosMax = PlayerPrefs.GetInt ("milisegundos", 0);
 		posicionIicial = tiempo.transform.localPosition;
 		highScore.gameObject.SetActive (false);
 		contadorContinuar = 3;
