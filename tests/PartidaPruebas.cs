@@ -143,6 +143,9 @@ public class PartidaPruebas : Prueba
 			Hacer ("wait 200", "crash", "wait 250");
 			Assert.Equal (aviso, Uno<Rate> ().transform.localPosition.x == 0);
 			Assert.Equal (rate, PlayerPrefs.GetInt ("rate", 9));
+			Hacer ("click Vote", "click Close");
+			Assert.Contains ("OpenURL: https://play.google.com/", salida.ToString ());
+			Assert.Equal (600, Uno<Rate> ().transform.localPosition.x);
 			Hacer ("click Retry");
 		}
 	}
