@@ -31,7 +31,7 @@ public static class Programa
 		}
 	}
 
-	static T[] Todos<T> () => UnityEngine.Object.FindObjectsOfType (typeof (T)).Cast<T> ().ToArray ();
+	public static T[] Todos<T> () => UnityEngine.Object.FindObjectsOfType (typeof (T)).Cast<T> ().ToArray ();
 
 	// Ejecuta una orden; devuelve "" o por que no se pudo
 	public static string Ejecutar (string linea)

@@ -30,7 +30,7 @@ public abstract class Prueba
 			Assert.Equal ("", Programa.Ejecutar (orden));
 	}
 
-	protected static T[] Todos<T> () => System.Array.ConvertAll (Object.FindObjectsOfType (typeof (T)), o => (T)(object)o);
+	protected static T[] Todos<T> () => Programa.Todos<T> ();
 	protected static T Uno<T> () => Todos<T> () [0];
 	protected static PP_mov Auto => Uno<PP_mov> ();
 
