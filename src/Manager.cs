@@ -46,6 +46,7 @@ public class Manager : MonoBehaviour {
     {
         if(Input.GetKeyDown(KeyCode.Escape))
         {
+            Time.timeScale = 1f;
             SceneManager.LoadScene(0);
         }
         // Hides pause after a loss or a continue, so pausing cannot set timeScale to zero during

@@ -24,9 +24,9 @@ public class revmobScript : MonoBehaviour, IRevMobListener
 	{
 		// The session starts before the duplicate check, so every instance starts one.
 		revmob = RevMob.Start (REVMOB_APP_IDS, "Revmob");
-		// Keeps a single static instance across scene loads.
+		// Keeps a single static instance across scene loads; a duplicate's holder is destroyed.
 		if (RevmobScript != null) {
-			Destroy (RevmobScript);
+			Destroy (gameObject);
 		} else {
 			RevmobScript = this;
 		}

@@ -139,6 +139,7 @@ public class MenuPruebas : Prueba
 		Assert.Contains ("fullscreen ad loaded", salida.ToString ());
 		for (int jugadas = 1; jugadas <= 2; jugadas++)
 			Hacer ("click Play", "press Escape");
+		Assert.Same (revmobScript.RevmobScript, Assert.Single (Todos<revmobScript> ()));
 		Assert.DoesNotContain ("fullscreen ad shown", salida.ToString ());
 		Hacer ("click Play");
 		Assert.Contains ("rewarded video loaded", salida.ToString ());

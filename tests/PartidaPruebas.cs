@@ -58,19 +58,24 @@ public class PartidaPruebas : Prueba
 		Assert.Equal (3, PlayerPrefs.GetInt ("estrellas"));
 	}
 
-	[Fact]
-	public void VolcarTerminaLaCarrera ()
+	// De costado hacia cualquiera de los dos lados
+	[Theory]
+	[InlineData (90)]
+	[InlineData (-90)]
+	public void VolcarTerminaLaCarrera (float z)
 	{
-		Hacer ("click Play", "wait 30", "crash");
+		Hacer ("click Play", "wait 30");
+		Auto.transform.Rotate (new Vector3 (0, 0, z));
+		Hacer ("wait 1");
 		Assert.True (Auto.perdido);
 		Assert.Equal (0.3f, AudioListener.volume);
 		Assert.False (Manager.pausa.gameObject.activeSelf);
-		float z = Auto.transform.position.z;
+		float avance = Auto.transform.position.z;
 		Transform panel = Uno<Panel> ().transform;
 		Assert.InRange (panel.localPosition.y, 500, 615);
 		Hacer ("wait 62");
 		Assert.True (panel.localPosition.y <= 0);
-		Assert.Equal (z, Auto.transform.position.z);
+		Assert.Equal (avance, Auto.transform.position.z);
 	}
 
 	[Fact]
@@ -130,6 +135,8 @@ public class PartidaPruebas : Prueba
 		Assert.Equal (0, Motor.escena);
 		Hacer ("click Play", "press Escape");
 		Assert.Equal (0, Motor.escena);
+		Hacer ("click Play", "click Pausa", "press Escape");
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	// Dos perdidas con cinco estrellas seguidas: el aviso sale en la primera y no en la segunda
