@@ -72,7 +72,7 @@ public class Bomba : MonoBehaviour {
 		switch (numeroRandom)
 		{
 		case 1:
-			numero1 = Random.Range (3, -6);
+			numero1 = Random.Range (-6, 3);
 			numero2 = Random.Range (-6, 3);
 			break;
 		case 2:

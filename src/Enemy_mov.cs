@@ -39,9 +39,8 @@ public class Enemy_mov : MonoBehaviour
 			transform.LookAt(new Vector3 (Jugador.transform.position.x,transform.position.y,Jugador.transform.position.z), new Vector3 (0, 90, 0));
 			transform.Rotate (new Vector3 (0, -90, 0));
 			transform.Translate (new Vector3 (speed,0,0)); //lo ajusto para que mire hacia donde quiero y lo pongo en movimiento todo el tiempo
-			// Jumps back when the gap on x or z goes over 20, which is a tighter limit than the 15
-			// to 24 offsets that mover gives.
-			if (!(transform.position.x - Jugador.transform.position.x <= 20) || !(Jugador.transform.position.x - transform.position.x <= 20) || !(transform.position.z - Jugador.transform.position.z <= 20) || !(Jugador.transform.position.z - transform.position.z <= 20)) 
+			// Jumps back when the gap on x or z goes over 25, the farthest offset that mover gives.
+			if (!(transform.position.x - Jugador.transform.position.x <= 25) || !(Jugador.transform.position.x - transform.position.x <= 25) || !(transform.position.z - Jugador.transform.position.z <= 25) || !(Jugador.transform.position.z - transform.position.z <= 25)) 
 			{
 				mover (); //si el enemigo supera cierto numero de distancia se teletransporta hacia el jugador para perseguirlo mejor pro
 			}
@@ -97,7 +96,7 @@ public class Enemy_mov : MonoBehaviour
 	}
 	public void mover() //lo mueve a cuatro puntos random pero con referencia al jugador a una distancia variable
 	{
-		// Random.Range(1, 5) returns 1 to 4; each case puts the vehicle 15 to 24 units away in one
+		// Random.Range(1, 5) returns 1 to 4; each case puts the vehicle 15 to 25 units away in one
 		// diagonal quadrant.
 		numeroRandom = Random.Range (1, 5);
 		switch (numeroRandom)

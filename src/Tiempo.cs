@@ -59,11 +59,9 @@ public class Tiempo : MonoBehaviour
 			tiempo.transform.localPosition = posicionIicial;
 			if (!Jugador.continuar) {
 				segundos += Time.deltaTime;
-				// Hundredths come from total app time, not from this run, so they need not start
-				// at zero.
-				milisegundos = (int)(Time.time * 100 % 100);
+				milisegundos = (int)(segundos * 100 % 100);
 			
-				tiempo.text = segundos.ToString ("00") + " : " + milisegundos.ToString ("00");
+				tiempo.text = ((int)segundos).ToString ("00") + " : " + milisegundos.ToString ("00");
 	
 			}
 		}
@@ -74,7 +72,7 @@ public class Tiempo : MonoBehaviour
 			timer += Time.deltaTime;
 			if (timer >= 2) {
 				tiempo.transform.localPosition = new Vector3 (23, 80, 0);
-				tiempo.color = new Color (218, 218, 218);
+				tiempo.color = new Color (218 / 255f, 218 / 255f, 218 / 255f);
 				tiempo.text = contador1.ToString ("00") + " : " + contador2.ToString ("00");
 				// Each counter climbs by one per frame toward the final value, animating the
 				// displayed result.
@@ -98,8 +96,8 @@ public class Tiempo : MonoBehaviour
 						empezar2 = true;
 					}
 				}
-				// Tie-break on hundredths when whole seconds equal the best.
-				if (segundos == segundosMax && milisegundos > milisegundosMax) {
+				// Tie-break on hundredths when the seconds, stored as above, equal the best.
+				if ((int)segundos + 1 == segundosMax && milisegundos > milisegundosMax) {
 					PlayerPrefs.SetInt ("milisegundos", (int)milisegundos);
 					highScore.gameObject.SetActive (true);
 					if (contadorSonido == 0 && empezar2 == false) {
