@@ -40,9 +40,10 @@ public class Niveles : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (Player.perdido == false)
+        if (Player.perdido == false && Player.continuar == false)
         {
-            // Time stops counting after a loss, so the level freezes but is not reset.
+            // Time stops counting after a loss and in the continue countdown, as the clock does, so
+            // no level spawns while "Pausa" is hidden; the level freezes but is not reset.
             timer += Time.deltaTime;
         }
 		// Thresholds: level 2 from 20 s, 3 from 50 s, 4 from 80 s and 5 from 115 s.

@@ -81,7 +81,9 @@ public class PartidaPruebas : Prueba
 	[Fact]
 	public void ContinuarDespuesDelAnuncioUnaVez ()
 	{
-		Hacer ("click Play", "wait 30", "crash", "click Continue");
+		Hacer ("click Play", "wait 30");
+		Uno<Niveles> ().timer = 19; //el nivel 2 llega justo despues de la cuenta
+		Hacer ("crash", "click Continue");
 		Assert.True (Manager.CartelAnuncio.activeSelf);
 		Hacer ("click WatchAd");
 		Assert.Contains ("rewarded video shown", salida.ToString ());
@@ -96,6 +98,9 @@ public class PartidaPruebas : Prueba
 		Assert.False (Manager.textoContinuar.IsActive ());
 		Assert.True (Manager.pausa.gameObject.activeSelf);
 		Assert.True (Auto.transform.position.z > z + 1);
+		Hacer ("wait 60");
+		Assert.Equal (5, Todos<Enemy_mov> ().Length);
+		Assert.DoesNotContain ("Exception", salida.ToString ());
 		Hacer ("crash");
 		Assert.Equal ("Continue is not interactable", Programa.Ejecutar ("click Continue"));
 		Assert.False (Manager.CartelAnuncio.activeSelf);
