@@ -134,15 +134,15 @@ public class Estrellas : MonoBehaviour {
 				}
 				transform.localPosition = new Vector3 (-168, -90, 0f);
 			} else {
-				// Counts the stars that are visible this frame, so a star hidden mid-blink at the
-				// moment of loss is not counted.
-				if (estrella5.IsActive ()) {
+				// Counts the stars earned by level, so a star hidden mid-blink at the moment of loss
+				// still counts.
+				if (nivel.nivel > 4) {
 					contadorEstrellas = 5;
-				} else if (estrella4.IsActive ()) {
+				} else if (nivel.nivel > 3) {
 					contadorEstrellas = 4;
-				} else if (estrella3.IsActive ()) {
+				} else if (nivel.nivel > 2) {
 					contadorEstrellas = 3;
-				} else if (estrella2.IsActive ()) {
+				} else if (nivel.nivel > 1) {
 					contadorEstrellas = 2;
 				} else {
 					contadorEstrellas = 1;

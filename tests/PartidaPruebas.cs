@@ -40,7 +40,7 @@ public class PartidaPruebas : Prueba
 		Assert.Equal (2, EstrellasVisibles);
 		Hacer ("wait 40");
 		Assert.Equal (0, EstrellasVisibles);
-		Hacer ("wait 160", "crash", "wait 60");
+		Hacer ("crash", "wait 60"); //perder con las estrellas apagadas no quita ninguna
 		Assert.Equal (2, PlayerPrefs.GetInt ("estrellas"));
 		Assert.Equal (new Vector3 (0, 400, 0).ToString (), Uno<Estrellas> ().transform.localPosition.ToString ());
 		Hacer ("wait 70");
