@@ -30,7 +30,8 @@ public class PP_mov : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Angles from eulerAngles range from 0 to 360, so 240–310 on x is the same as tilting −50
-		// to −120 degrees, and 250–320 on z the same as −40 to −110. Any such tilt on x or z ends the run.
+		// to −120 degrees, and 250–320 on z the same as −40 to −110. Any such tilt on x or z ends
+		// the run.
 		if ((transform.eulerAngles.x > 40f && transform.eulerAngles.x < 110f) || (transform.eulerAngles.x < 310f && transform.eulerAngles.x > 240) ||
             (transform.eulerAngles.z > 40f && transform.eulerAngles.z < 110f) || (transform.eulerAngles.z < 320f && transform.eulerAngles.z > 250))
         {
