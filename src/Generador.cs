@@ -44,8 +44,7 @@ public class Generador : MonoBehaviour {
             numero2 = Random.Range(-30, 30);
             numero3 = Random.Range(0, 360);
             // The offset a spreads the objects further along x as the index grows.
-            GameObject firstarrow = Instantiate(unObjeto, new Vector3(Jugador.transform.position.x + a + numero1, 0f, Jugador.transform.position.z + numero2), Quaternion.Euler(0f, 0f, 90f)) as GameObject;
-            objectoArr[a] = firstarrow;
+            objectoArr[a] = Instantiate(unObjeto, new Vector3(Jugador.transform.position.x + a + numero1, 0f, Jugador.transform.position.z + numero2), Quaternion.Euler(0f, 0f, 90f)) as GameObject;
             objectoArr[a].transform.eulerAngles = new Vector3(7.5f, numero3, 0f);
         }
     }

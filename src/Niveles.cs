@@ -27,15 +27,15 @@ public class Niveles : MonoBehaviour {
         // Random.Range(min, max) with min greater than max still returns values between them, so
         // this gives -25 to -16, behind the player on z.
         numero2 = Random.Range(-15, -26);
-        GameObject coche0 = Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+        Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
         numero1 = Random.Range(-25, 26);
         // Gives 15 to 25 ahead of the player on z; the upper bound is excluded.
         numero2 = Random.Range(15, 26);
-        GameObject coche1 = Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+        Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
 
         numero1 = Random.Range(-25, 26);
         numero2 = Random.Range(-15, -26);
-        GameObject coche2 = Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+        Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
     }
 	
 	// Update is called once per frame
@@ -66,21 +66,21 @@ public class Niveles : MonoBehaviour {
 		if (nivel == 2 && nivel2 == false) {
             numero1 = Random.Range(-25, 26);
             numero2 = Random.Range(-15, -26);
-            GameObject coche0 = Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+            Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
 			
             numero1 = Random.Range(-25, 26);
             numero2 = Random.Range(15, 26);
-            GameObject moto0 = Instantiate(moto, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+            Instantiate(moto, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
             nivel2 = true;
 		}
 		if(nivel == 3 && nivel3 == false){
             numero1 = Random.Range(-25, 26);
             numero2 = Random.Range(-15, -26);
-            GameObject coche0 = Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+            Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
 
             numero1 = Random.Range(-25, 26);
             numero2 = Random.Range(15, 26);
-            GameObject moto0 = Instantiate(moto, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+            Instantiate(moto, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
             nivel3 = true;
 
 		}
@@ -89,11 +89,11 @@ public class Niveles : MonoBehaviour {
 		if(nivel == 4 && nivel4 == false){
             numero1 = Random.Range(-25, 26);
             numero2 = Random.Range(-15, -26);
-            GameObject coche0 = Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+            Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
 
             numero1 = Random.Range(-25, 26);
             numero2 = Random.Range(-15, -26);
-            GameObject bomba0 = Instantiate(bomba, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+            Instantiate(bomba, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
             nivel4 = true;
 
 
@@ -104,15 +104,15 @@ public class Niveles : MonoBehaviour {
             
             numero1 = Random.Range(-25, 26);
             numero2 = Random.Range(15, 26);
-            GameObject moto0 = Instantiate(moto, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+            Instantiate(moto, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
 
             numero1 = Random.Range(-25, 26);
             numero2 = Random.Range(15, 26);
-            GameObject coche0 = Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+            Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
 
             numero1 = Random.Range(-25, 26);
             numero2 = Random.Range(-15, -26);
-            GameObject coche1 = Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity) as GameObject;
+            Instantiate(coche, new Vector3(jugador.transform.position.x + numero1, 0.12f, jugador.transform.position.z + numero2), Quaternion.identity);
 
             nivel5 = true;
         }
