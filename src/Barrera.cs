@@ -16,7 +16,7 @@ public class Barrera : MonoBehaviour {
 	void Update () 
 	{
 		// Triggers when the gap on x or z goes beyond 25 in either direction.
-		if (!(transform.position.x - Jugador.transform.position.x <= 25) || !(Jugador.transform.position.x - transform.position.x <= 25) || !(transform.position.z - Jugador.transform.position.z <= 25) || !(Jugador.transform.position.z - transform.position.z <= 25)) 
+		if (transform.position.x - Jugador.transform.position.x > 25 || Jugador.transform.position.x - transform.position.x > 25 || transform.position.z - Jugador.transform.position.z > 25 || Jugador.transform.position.z - transform.position.z > 25) 
 		{
 			mover (); //busca otro numero random entre dos puntos 
 		}

@@ -6,8 +6,8 @@ using UnityEngine;
 public class ControllingCameraAspectScript : MonoBehaviour {
 
 	void Start () {//script para ajustar la pantalla
-		float targetaspect = 1.7777778f;
-		float windowaspect = (float)Screen.width / (float)Screen.height;
+		float targetaspect = 16.0f / 9.0f;
+		float windowaspect = (float)Screen.width / Screen.height;
 
 		// On a 4:3 screen, 1.333 / 1.778 = 0.75, so the view uses 75% of the height, centred with
 		// y = 0.125.

@@ -40,7 +40,7 @@ public class Enemy_mov : MonoBehaviour
 			transform.Rotate (new Vector3 (0, -90, 0));
 			transform.Translate (new Vector3 (speed,0,0)); //lo ajusto para que mire hacia donde quiero y lo pongo en movimiento todo el tiempo
 			// Jumps back when the gap on x or z goes over 25, the farthest offset that mover gives.
-			if (!(transform.position.x - Jugador.transform.position.x <= 25) || !(Jugador.transform.position.x - transform.position.x <= 25) || !(transform.position.z - Jugador.transform.position.z <= 25) || !(Jugador.transform.position.z - transform.position.z <= 25)) 
+			if (transform.position.x - Jugador.transform.position.x > 25 || Jugador.transform.position.x - transform.position.x > 25 || transform.position.z - Jugador.transform.position.z > 25 || Jugador.transform.position.z - transform.position.z > 25) 
 			{
 				mover (); //si el enemigo supera cierto numero de distancia se teletransporta hacia el jugador para perseguirlo mejor pro
 			}

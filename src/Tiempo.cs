@@ -20,7 +20,7 @@ public class Tiempo : MonoBehaviour
 
 	float contadorContinuar;
 
-	Vector3 posicionIicial;
+	Vector3 posicionInicial;
 
 	public AudioSource sonidoSirena;
 	int contadorSonido;
@@ -33,7 +33,7 @@ public class Tiempo : MonoBehaviour
 	{
 		segundosMax = PlayerPrefs.GetInt ("segundos", 0);
 		milisegundosMax = PlayerPrefs.GetInt ("milisegundos", 0);
-		posicionIicial = tiempo.transform.localPosition;
+		posicionInicial = tiempo.transform.localPosition;
 		highScore.gameObject.SetActive (false);
 		contadorContinuar = 3;
 		contadorSonido = PlayerPrefs.GetInt ("sonido", 0);
@@ -56,7 +56,7 @@ public class Tiempo : MonoBehaviour
 		//Aumentar tiempo
 		if (!Jugador.perdido) {
 			timer = 0;
-			tiempo.transform.localPosition = posicionIicial;
+			tiempo.transform.localPosition = posicionInicial;
 			if (!Jugador.continuar) {
 				segundos += Time.deltaTime;
 				milisegundos = (int)(segundos * 100 % 100);
