@@ -134,19 +134,9 @@ public class Estrellas : MonoBehaviour {
 				}
 				transform.localPosition = new Vector3 (-168, -90, 0f);
 			} else {
-				// Counts the stars earned by level, so a star hidden mid-blink at the moment of loss
-				// still counts.
-				if (nivel.nivel > 4) {
-					contadorEstrellas = 5;
-				} else if (nivel.nivel > 3) {
-					contadorEstrellas = 4;
-				} else if (nivel.nivel > 2) {
-					contadorEstrellas = 3;
-				} else if (nivel.nivel > 1) {
-					contadorEstrellas = 2;
-				} else {
-					contadorEstrellas = 1;
-				}
+				// One star per level reached, so a star hidden mid-blink at the moment of loss still
+				// counts.
+				contadorEstrellas = nivel.nivel;
 				// Saves only when the count beats the best read at Start.
 				if (contadorEstrellas > guardarEstrellas) {
 
